@@ -84,11 +84,13 @@ namespace VelleTix
         {
             //该项设置只是用于 访问网页的临时文件存储
             //同时在分配权限的时候也会有问题
-            string dpath = Environment.GetFolderPath(Environment.SpecialFolder.InternetCache) + "\\";
+            string dpath = Environment.GetFolderPath(Environment.SpecialFolder.InternetCache);
 
             // Uses the app data folder when the system has no internet cache path.
             if (dpath.IsNullorEmpty())
                 dpath = GetAppDocPath();
+            else
+                dpath += "\\";
            
                 return dpath;
         }

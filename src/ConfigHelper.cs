@@ -1,5 +1,8 @@
 using BLCommon;
+using System;
+using System.Collections.Generic;
 using System.Configuration;
+using System.Linq;
 
 namespace VelleTix
 {
@@ -91,6 +94,19 @@ namespace VelleTix
                 string value = ConfigurationManager.AppSettings["TestStartPath"].ObjectToString();              
                     return value;               
                
+            }
+        }
+
+        /// <summary>
+        /// 工坊标签选项（逗号分隔）
+        /// </summary>
+        public static List<string> WorkshopTags
+        {
+            get
+            {
+                // A missing key gives no tags.
+                return ConfigurationManager.AppSettings["WorkshopTags"].ObjectToString()
+                    .Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(f => f.Trim()).ToList();
             }
         }
     }

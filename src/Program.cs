@@ -3,7 +3,6 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using BLCommon;
-using OSHelper;
 
 namespace VelleTix
 {

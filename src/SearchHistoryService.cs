@@ -103,12 +103,12 @@ namespace VelleTix
         {
             if (this == null && target == null) return true;
             if (this == null || target == null) return false;
-            // Two null SteamIds count as equal. Tags are compared with Helper.IsSameList.
+            // Two null SteamIds count as equal. Tags are compared with ClientHelper.IsSameList.
             if (Page == target.Page &&
                 SearchText == target.SearchText &&
                 SteamId?.Value == target.SteamId?.Value &&
                 SortOrder == target.SortOrder &&
-                Helper.IsSameList(Tags, target.Tags))
+                ClientHelper.IsSameList(Tags, target.Tags))
             {
                 return true;
             }

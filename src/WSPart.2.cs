@@ -3,7 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using BLCommon;
 using DraleVo;
-using ClientHelper = LineClient.ClientHelper;
+using ClientHelper = VelleTix.ClientHelper;
 using SteamHelper = DraleVo.SteamHelper;
 
 

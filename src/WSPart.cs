@@ -250,7 +250,7 @@ namespace VelleTix
                 {
                     // Achievement syncing runs only for the user's own uploads, off the UI thread,
                     // after the list has been shown.
-                    Task.Run(() => { TrySyncAchievements(result.Result); });
+                    Task.Run(() => { SyncAchievement(result.Result); });
                 }
             }
             catch (OperationCanceledException)
