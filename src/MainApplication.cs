@@ -16,6 +16,7 @@ namespace VelleTix
             RootWorkItem.Services.AddNew<SVLUserSetupService>();
             RootWorkItem.Services.AddNew<SPFileExecuteSvc>();
             RootWorkItem.Services.AddNew<SearchHistoryService>();
+            RootWorkItem.Services.AddNew<WinExplorerTaskPool>();
             TempTaskPoolSvc taskPool = RootWorkItem.Services.AddNew<TempTaskPoolSvc>();
             taskPool.ReSet();
             // "EndTasks" ends the queued image loads by replacing the pool.

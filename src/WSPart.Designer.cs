@@ -1300,5 +1300,119 @@ namespace VelleTix
 
         }
         #endregion
+
+        /// <summary>
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
+        protected override void Dispose(bool disposing)
+        {
+            isDisposed = true;
+            RsesResSvc?.Remove(this);
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.BindingSource bsData;
+        private DevExpress.XtraGrid.GridControl gcMain;
+        private DevExpress.XtraGrid.Views.BandedGrid.AdvBandedGridView gvMain;
+        private DevExpress.XtraGrid.Views.BandedGrid.GridBand gridBand8;
+        private DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn colSelected;
+        private DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit richkSelected;
+        private DevExpress.XtraGrid.Views.BandedGrid.GridBand gridBand2;
+        private DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn colIndex;
+        private DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn colPreviewImage;
+        private DevExpress.XtraEditors.Repository.RepositoryItemPictureEdit ripSucc;
+        private DevExpress.XtraGrid.Views.BandedGrid.GridBand gridBand4;
+        private DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn colDoSubscribe;
+        private DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit riBtnSubscribe;
+        private DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn colExecute;
+        private DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit ribtnExecute;
+        private DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn colOpenLocalFile;
+        private DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit riBtnOpenLocalFile;
+        private DevExpress.XtraGrid.Views.BandedGrid.GridBand gridBand7;
+        private DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn colOwen;
+        private DevExpress.XtraEditors.Repository.RepositoryItemHyperLinkEdit rlinkUrl;
+        private DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn colUrl;
+        private DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn colFileSizeStringText;
+        private DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn colFileSizeString;
+        private DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn colUpdatedText;
+        private DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn colUpdated;
+        private DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn colSubscriptionsText;
+        private DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn colSubscriptions;
+        private DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn colScore;
+        private DevExpress.XtraEditors.Repository.RepositoryItemRatingControl riRatingScore;
+        private DevExpress.XtraGrid.Views.BandedGrid.GridBand gridBand1;
+        private DevExpress.XtraGrid.Views.BandedGrid.GridBand gridBand3;
+        private DevExpress.XtraGrid.Views.BandedGrid.GridBand gridBand5;
+        private DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn colTitleText;
+        private DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn colDescriptionText;
+        private DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn colTagsText;
+        private DevExpress.XtraGrid.Views.BandedGrid.GridBand gBandDebug;
+        private DevExpress.XtraGrid.Views.BandedGrid.GridBand gridBand9;
+        private DevExpress.XtraGrid.Views.BandedGrid.GridBand gridBand6;
+        private DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn colTitle;
+        private DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn colDescription;
+        private DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn colTags;
+        private DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn colProgressBar;
+        private DevExpress.XtraEditors.Repository.RepositoryItemProgressBar riProgressBar;
+        private DevExpress.XtraGrid.Views.BandedGrid.GridBand gridBand10;
+        private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit riTxtEmpty;
+        private DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit riBtnUnSubscribe;
+        private DevExpress.XtraEditors.Repository.RepositoryItemPictureEdit ripLoading;
+        private VelleTix.PageControl pageControl1;
+        private DevExpress.XtraEditors.RadioGroup rdogrpType;
+        private VelleTix.EUPCheckedListBoxControl chklistTag;
+        private System.Windows.Forms.BindingSource bsTags;
+        private DevExpress.XtraEditors.PanelControl plTop;
+        private DevExpress.XtraEditors.SimpleButton btnSelectAllTag;
+        private DevExpress.XtraEditors.ButtonEdit btxtSearch;
+        private DevExpress.XtraBars.BarManager barManager1;
+        private DevExpress.XtraBars.Bar bar1;
+        private DevExpress.XtraBars.BarButtonItem barPreHistory;
+        private DevExpress.XtraBars.BarButtonItem barRefresh;
+        private DevExpress.XtraBars.BarButtonItem barFirstPage;
+        private DevExpress.XtraBars.BarButtonItem barPrePage;
+        private DevExpress.XtraBars.BarButtonItem barNextPage;
+        private DevExpress.XtraBars.BarButtonItem barLastPage;
+        private DevExpress.XtraBars.BarButtonItem barSubscribeSelection;
+        private DevExpress.XtraBars.BarButtonItem barUnsubscribeSelection;
+        private DevExpress.XtraBars.StandaloneBarDockControl standaloneBarDockControl1;
+        private DevExpress.XtraBars.Bar bar2;
+        private DevExpress.XtraBars.BarButtonItem barSelectAll;
+        private DevExpress.XtraBars.BarButtonItem barInvertSelection;
+        private DevExpress.XtraBars.BarButtonItem barUpload;
+        private DevExpress.XtraBars.BarButtonItem barDelete;
+        private DevExpress.XtraBars.BarButtonItem barEdit;
+        private DevExpress.XtraBars.StandaloneBarDockControl standaloneBarDockControl2;
+        private DevExpress.XtraBars.BarDockControl barDockControlTop;
+        private DevExpress.XtraBars.BarDockControl barDockControlBottom;
+        private DevExpress.XtraBars.BarDockControl barDockControlLeft;
+        private DevExpress.XtraBars.BarDockControl barDockControlRight;
+        private DevExpress.XtraBars.BarButtonItem barMove;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem1;
+        private DevExpress.XtraEditors.SimpleButton btnSearch;
+        private DevExpress.XtraEditors.SplitContainerControl splitPanelMain;
+        private DevExpress.XtraEditors.SimpleButton btnDependency;
+        private DevExpress.XtraEditors.MemoEdit txtTitle;
+        private DevExpress.XtraEditors.HyperlinkLabelControl linkComment;
+        private DevExpress.XtraEditors.SimpleButton btnOpenLocalFile;
+        private DevExpress.XtraEditors.SimpleButton btnSubscribe;
+        private DevExpress.XtraEditors.LabelControl labelControl6;
+        private DevExpress.XtraEditors.LabelControl labelControl2;
+        private DevExpress.XtraEditors.LabelControl lblCurrentSubscribers;
+        private DevExpress.XtraEditors.LabelControl lblUniqueVisitors;
+        private DevExpress.XtraEditors.LabelControl lblCreateby;
+        private DevExpress.XtraEditors.SimpleButton btnVoteDown;
+        private DevExpress.XtraEditors.MemoEdit txtDescription;
+        private DevExpress.XtraEditors.PictureEdit imgSmallAvatar;
+        private DevExpress.XtraEditors.LabelControl lblVotesDown;
+        private DevExpress.XtraEditors.LabelControl lblVotesUp;
+        private DevExpress.XtraEditors.SimpleButton btnVoteUp;
+        private DevExpress.XtraEditors.HyperlinkLabelControl lklOwner;
     }
 }

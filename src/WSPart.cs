@@ -59,7 +59,7 @@ namespace VelleTix
                         MsgService.ShowDelSuccess();
                         // The row is removed locally only after Steam confirms the delete; a false
                         // result changes nothing and shows no message.
-                        bsData.List.Remove(CurrentRow);
+                        bsData.Remove(CurrentRow);
                         bsData.ResetBindings(false);
                     }
                 }

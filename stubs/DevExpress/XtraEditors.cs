@@ -333,6 +333,8 @@ namespace DevExpress.XtraEditors
         {
             Box.Multiline = true;
             Box.WordWrap = true;
+            // Mono's dock layout keeps a docked TextBox at one line inside a plain Control.
+            Resize += (s, e) => Box.Height = ClientSize.Height;
         }
 
         public new RepositoryItemMemoEdit Properties => (RepositoryItemMemoEdit)base.Properties;

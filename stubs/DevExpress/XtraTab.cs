@@ -161,7 +161,7 @@ namespace DevExpress.XtraTab
         {
             base.OnControlRemoved(e);
             // Mono leaves the page selected in place of a removed one hidden.
-            if (SelectedTab != null)
+            if (SelectedIndex >= 0 && SelectedIndex < TabCount)
                 ((Control)SelectedTab).Visible = true;
         }
 
