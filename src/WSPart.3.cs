@@ -122,8 +122,8 @@ namespace VelleTix
             barInvertSelection.ItemClick += (s, e) => SetSelected(f => !f.Selected);
             barSubscribeSelection.ItemClick += (s, e) => SubscribeSelection(true);
             barUnsubscribeSelection.ItemClick += (s, e) => SubscribeSelection(false);
-            barUpload.ItemClick += (s, e) => UploadMod();
-            barEdit.ItemClick += (s, e) => { if (CurrentRow != null) EditMod(); };
+            barUpload.ItemClick += (s, e) => EditMod(null);
+            barEdit.ItemClick += (s, e) => { if (CurrentRow != null) EditMod(CurrentRow); };
             barDelete.ItemClick += (s, e) => { if (CurrentRow != null) DeleteMod(); };
             btnSubscribe.Click += btnSubscribe_Click;
             btnOpenLocalFile.Click += (s, e) => ExecuteItem(CurrentRow);
@@ -469,22 +469,6 @@ namespace VelleTix
         private void SubscribeSelection(bool subscribed)
         {
             CurrentSource.Where(f => f.Selected).ToList().ForEach(f => SubscribeItem(f, subscribed));
-        }
-
-        private void UploadMod()
-        {
-            Task.Run(() =>
-            {
-                EditForm ef = new EditForm();
-                ef.FormClosed += (s, e) =>
-                {
-                    if (ef.UploadSucced)
-                    {
-                        UpdateUploadItem(ef.Result);
-                    }
-                };
-                ef.SetData(null).ShowDialog();
-            });
         }
 
         /// <summary>

@@ -70,7 +70,7 @@ namespace VelleTix
             }
         }
 
-        private void EditMod()
+        private void EditMod(Ugc.Item item)
         {
             // The edit form is opened modally on a pool thread. An upload result is applied only
             // when the form closes after a successful upload.
@@ -84,7 +84,7 @@ namespace VelleTix
                         UpdateUploadItem(ef.Result);
                     }
                 };
-                ef.SetData(CurrentRow).ShowDialog();
+                ef.SetData(item).ShowDialog();
             });
         }
 

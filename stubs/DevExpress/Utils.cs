@@ -85,6 +85,40 @@ namespace DevExpress.Utils
         public Size ImageSize { get; set; } = new Size(16, 16);
         public List<Image> Images { get; } = new List<Image>();
     }
+
+    /// <summary>
+    /// A collection that tells its owner of every change.
+    /// </summary>
+    public class NotifyingCollection<T> : System.Collections.ObjectModel.Collection<T>
+    {
+        internal event Action Changed;
+
+        public void AddRange(T[] items)
+        {
+            foreach (T item in items)
+                Add(item);
+        }
+
+        internal void OnChanged() => Changed?.Invoke();
+
+        protected override void InsertItem(int index, T item)
+        {
+            base.InsertItem(index, item);
+            OnChanged();
+        }
+
+        protected override void RemoveItem(int index)
+        {
+            base.RemoveItem(index);
+            OnChanged();
+        }
+
+        protected override void ClearItems()
+        {
+            base.ClearItems();
+            OnChanged();
+        }
+    }
 }
 
 namespace DevExpress.Utils.Controls

@@ -101,10 +101,8 @@ namespace DevExpress.XtraBars
         public bool BeginGroup { get; set; }
     }
 
-    public class LinkCollection : Collection<LinkPersistInfo>
+    public class LinkCollection : NotifyingCollection<LinkPersistInfo>
     {
-        internal event Action Changed;
-
         public LinkPersistInfo Add(BarItem item) => Add(item, false);
 
         public LinkPersistInfo Add(BarItem item, bool beginGroup)
@@ -112,30 +110,6 @@ namespace DevExpress.XtraBars
             LinkPersistInfo link = new LinkPersistInfo(item, beginGroup);
             Add(link);
             return link;
-        }
-
-        public void AddRange(LinkPersistInfo[] links)
-        {
-            foreach (LinkPersistInfo link in links)
-                Add(link);
-        }
-
-        protected override void InsertItem(int index, LinkPersistInfo item)
-        {
-            base.InsertItem(index, item);
-            Changed?.Invoke();
-        }
-
-        protected override void RemoveItem(int index)
-        {
-            base.RemoveItem(index);
-            Changed?.Invoke();
-        }
-
-        protected override void ClearItems()
-        {
-            base.ClearItems();
-            Changed?.Invoke();
         }
 
         internal void Fill(ToolStripItemCollection target, bool inMenu)

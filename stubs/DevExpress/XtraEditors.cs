@@ -802,33 +802,8 @@ namespace DevExpress.XtraEditors.Controls
 
     }
 
-    public class EditorButtonCollection : System.Collections.ObjectModel.Collection<EditorButton>
+    public class EditorButtonCollection : NotifyingCollection<EditorButton>
     {
-        internal event Action Changed;
-
-        public void AddRange(EditorButton[] buttons)
-        {
-            foreach (EditorButton button in buttons)
-                Add(button);
-        }
-
-        protected override void InsertItem(int index, EditorButton item)
-        {
-            base.InsertItem(index, item);
-            Changed?.Invoke();
-        }
-
-        protected override void RemoveItem(int index)
-        {
-            base.RemoveItem(index);
-            Changed?.Invoke();
-        }
-
-        protected override void ClearItems()
-        {
-            base.ClearItems();
-            Changed?.Invoke();
-        }
     }
 
     public class ButtonPressedEventArgs : EventArgs
@@ -884,35 +859,12 @@ namespace DevExpress.XtraEditors.Controls
         }
     }
 
-    public class RadioGroupItemCollection : System.Collections.ObjectModel.Collection<RadioGroupItem>
+    public class RadioGroupItemCollection : NotifyingCollection<RadioGroupItem>
     {
-        internal event Action Changed;
-
-        public void AddRange(RadioGroupItem[] items)
-        {
-            foreach (RadioGroupItem item in items)
-                Add(item);
-        }
-
-        internal void OnChanged() => Changed?.Invoke();
-
         protected override void InsertItem(int index, RadioGroupItem item)
         {
-            base.InsertItem(index, item);
             item.Owner = this;
-            OnChanged();
-        }
-
-        protected override void RemoveItem(int index)
-        {
-            base.RemoveItem(index);
-            OnChanged();
-        }
-
-        protected override void ClearItems()
-        {
-            base.ClearItems();
-            OnChanged();
+            base.InsertItem(index, item);
         }
     }
 }
