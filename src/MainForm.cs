@@ -586,6 +586,7 @@ namespace VelleTix {
             new DevExpress.XtraBars.LinkPersistInfo(this.barSkins),
             new DevExpress.XtraBars.LinkPersistInfo(this.barOpenNew),
             new DevExpress.XtraBars.LinkPersistInfo(this.barSubOption),
+            new DevExpress.XtraBars.LinkPersistInfo(this.barClearCache),
             new DevExpress.XtraBars.LinkPersistInfo(this.barHelp),
             new DevExpress.XtraBars.LinkPersistInfo(this.barExit, true)});
             this.barSetupMenu.Name = "barSetupMenu";

@@ -121,12 +121,13 @@ namespace VelleTix.Tests
             string[] caches = { temp + "1.cache", temp + "2.cache" };
             foreach (string f in caches.Append(temp + "keep.txt")) File.WriteAllText(f, "x");
             string[] before = Directory.GetFiles(temp, "*.cache");
+            BarItem clear = app.UI(() => Get<BarSubItem>(main, "barSetupMenu").LinksPersistInfo.Select(l => l.Item).Single(i => i.Caption == "Clear Picture Cache"));
 
-            app.Post(() => app.Click(main, "barClearCache"));
+            app.Post(() => clear.PerformClick());
             Assert.Equal("Are you sure to clear all image caches?", app.Answer(DialogResult.No));
             Assert.All(caches, f => Assert.True(File.Exists(f)));
 
-            app.Post(() => app.Click(main, "barClearCache"));
+            app.Post(() => clear.PerformClick());
             app.Answer(DialogResult.Yes);
             Assert.DoesNotContain(before, File.Exists);
             Assert.True(File.Exists(temp + "keep.txt"));
