@@ -423,7 +423,7 @@ namespace VelleTix
             {
                 btnVoteUp.Enabled = CurrentRow.ItemVoteStatus != EnumUserItemVote.VotedUp;
                 btnVoteDown.Enabled = CurrentRow.ItemVoteStatus != EnumUserItemVote.VotedDown;
-                bsData.ResetCurrentItem();
+                bsData.ResetBindings(false);
             });
         }
 

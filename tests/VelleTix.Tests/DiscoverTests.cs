@@ -109,18 +109,25 @@ namespace VelleTix.Tests
         }
 
         [Fact]
-        public void J13_DetailShowsTheFocusedItemAndVotesChangeTheData()
+        public void J13_DetailShowsTheFocusedItemAndVotesAndSubscribingChangeTheShownNumbers()
         {
+            string[] Shown() => app.UI(() => new[] { "lblVotesUp", "lblVotesDown", "labelControl6" }.Select(n => C<Control>(n).Text).ToArray());
             Focus(1);
             Assert.Equal("Maple Works", app.UI(() => C<Control>("lklOwner").Text));
             Assert.Equal("1500", app.UI(() => C<Control>("labelControl2").Text));
+            Assert.Equal(new[] { "60", "12", "210" }, Shown());
             Press("btnVoteUp");
             Assert.Equal("up", (string)Data()["votes"]["3100000002"]);
-            Assert.Equal(61, (int)Item(2)["votesUp"]);
+            Assert.Equal(new[] { "61", "12", "210" }, Shown());
             Assert.False(app.UI(() => C<SimpleButton>("btnVoteUp").Enabled));
             Press("btnVoteDown");
             Assert.Equal("down", (string)Data()["votes"]["3100000002"]);
-            Assert.Equal(new[] { 60, 13 }, new[] { (int)Item(2)["votesUp"], (int)Item(2)["votesDown"] });
+            Assert.Equal(new[] { "60", "13", "210" }, Shown());
+            Press("btnSubscribe");
+            WaitFor(() => Shown()[2] == "209");
+            Press("btnSubscribe");
+            WaitFor(() => Shown()[2] == "210");
+            Assert.Equal(1, app.UI(() => grid.FocusedRowHandle));
         }
 
         [Fact]
