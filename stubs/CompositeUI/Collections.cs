@@ -91,10 +91,5 @@ namespace Microsoft.Practices.CompositeUI.Collections
         {
             get { return workspaces.TryGetValue(name, out IWorkspace workspace) ? workspace : null; }
         }
-
-        public void Add(IWorkspace workspace, string name)
-        {
-            workspaces[name] = workspace;
-        }
     }
 }

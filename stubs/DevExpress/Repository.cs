@@ -71,15 +71,11 @@ namespace DevExpress.XtraEditors.Repository
 
         public event ButtonPressedEventHandler ButtonClick;
 
-        internal void RaiseButtonClick(object sender, EditorButton button)
-            => ButtonClick?.Invoke(sender, new ButtonPressedEventArgs(button));
+        internal void RaiseButtonClick(object sender) => ButtonClick?.Invoke(sender, new ButtonPressedEventArgs());
     }
 
     public class RepositoryItemCheckEdit : RepositoryItem
     {
-        public event EventHandler CheckedChanged;
-
-        internal void RaiseCheckedChanged(object sender) => CheckedChanged?.Invoke(sender, EventArgs.Empty);
     }
 
     public class RepositoryItemPictureEdit : RepositoryItem

@@ -135,8 +135,6 @@ namespace DevExpress.XtraWaitForm
             StartPosition = FormStartPosition.Manual;
         }
 
-        public virtual void SetCaption(string caption) { }
-
         public virtual void SetDescription(string description) { }
 
         public virtual void ProcessCommand(Enum cmd, object arg) { }

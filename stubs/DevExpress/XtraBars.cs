@@ -228,7 +228,6 @@ namespace DevExpress.XtraBars
                     return;
                 isChecked = value;
                 Refresh();
-                CheckedChanged?.Invoke(this, new ItemClickEventArgs(this));
             }
         }
 
@@ -237,8 +236,6 @@ namespace DevExpress.XtraBars
             get => Checked;
             set => Checked = value;
         }
-
-        public event ItemClickEventHandler CheckedChanged;
 
         /// <summary>
         /// A click toggles Checked, then raises ItemClick.
@@ -314,14 +311,6 @@ namespace DevExpress.XtraBars
                 if (strip != null)
                     UiThread.Run(strip, () => LinksPersistInfo.Fill(strip.Items, false));
             };
-        }
-
-        public Bar(BarManager manager, string name)
-            : this()
-        {
-            BarName = name;
-            Text = name;
-            manager.Bars.Add(this);
         }
 
         public BarManager Manager { get; internal set; }

@@ -64,9 +64,6 @@ namespace DevExpress.XtraEditors
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons)
             => MessageBox.Show(text, caption, buttons);
 
-        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
-            => MessageBox.Show(text, caption, buttons, icon);
-
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon,
             MessageBoxDefaultButton defaultButton)
         {
@@ -129,8 +126,6 @@ namespace DevExpress.XtraEditors
 
     public class HyperlinkClickEventArgs : EventArgs
     {
-        public string Text { get; set; }
-        public string Link { get; set; }
     }
 
     public delegate void HyperlinkClickEventHandler(object sender, HyperlinkClickEventArgs e);
@@ -155,11 +150,7 @@ namespace DevExpress.XtraEditors
         protected override void OnLinkClicked(LinkLabelLinkClickedEventArgs e)
         {
             base.OnLinkClicked(e);
-            HyperlinkClick?.Invoke(this, new HyperlinkClickEventArgs
-            {
-                Text = Text,
-                Link = Text
-            });
+            HyperlinkClick?.Invoke(this, new HyperlinkClickEventArgs());
         }
     }
 
@@ -396,7 +387,7 @@ namespace DevExpress.XtraEditors
                     Image = editorButton.ImageOptions.Image,
                     Enabled = editorButton.Enabled
                 };
-                button.Click += (s, e) => Properties.RaiseButtonClick(this, editorButton);
+                button.Click += (s, e) => Properties.RaiseButtonClick(this);
                 buttons.Add(button);
                 Controls.Add(button);
             }
@@ -474,12 +465,7 @@ namespace DevExpress.XtraEditors
 
         public CheckEdit()
         {
-            box.CheckedChanged += (s, e) =>
-            {
-                CheckedChanged?.Invoke(this, e);
-                Properties.RaiseCheckedChanged(this);
-                OnEditValueChanged();
-            };
+            box.CheckedChanged += (s, e) => OnEditValueChanged();
             Host(box);
         }
 
@@ -502,8 +488,6 @@ namespace DevExpress.XtraEditors
             get => box.Checked;
             set => box.Checked = value is bool b && b;
         }
-
-        public event EventHandler CheckedChanged;
     }
 
     /// <summary>
@@ -539,20 +523,6 @@ namespace DevExpress.XtraEditors
                 UiThread.Run(this, SyncChecks);
                 OnEditValueChanged();
             }
-        }
-
-        public int SelectedIndex
-        {
-            get
-            {
-                for (int i = 0; i < Properties.Items.Count; i++)
-                {
-                    if (Equals(Properties.Items[i].Value, editValue))
-                        return i;
-                }
-                return -1;
-            }
-            set => EditValue = value >= 0 && value < Properties.Items.Count ? Properties.Items[value].Value : null;
         }
 
         private void BuildButtons()
@@ -655,7 +625,7 @@ namespace DevExpress.XtraEditors
             syncing = true;
             FieldAccessor.SetValue(((Entry)Items[ice.Index]).Item, checkMember, ice.NewValue == CheckState.Checked);
             syncing = false;
-            ItemCheck?.Invoke(this, new DevExpress.XtraEditors.Controls.ItemCheckEventArgs(ice.Index, ice.NewValue));
+            ItemCheck?.Invoke(this, new DevExpress.XtraEditors.Controls.ItemCheckEventArgs());
         }
 
         private void List_ListChanged(object sender, ListChangedEventArgs e)
@@ -808,9 +778,6 @@ namespace DevExpress.XtraEditors.Controls
 
     public class ButtonPressedEventArgs : EventArgs
     {
-        public ButtonPressedEventArgs(EditorButton button) => Button = button;
-
-        public EditorButton Button { get; }
     }
 
     public delegate void ButtonPressedEventHandler(object sender, ButtonPressedEventArgs e);
@@ -827,14 +794,6 @@ namespace DevExpress.XtraEditors.Controls
 
     public class ItemCheckEventArgs : EventArgs
     {
-        public ItemCheckEventArgs(int index, CheckState state)
-        {
-            Index = index;
-            State = state;
-        }
-
-        public int Index { get; }
-        public CheckState State { get; }
     }
 
     public delegate void ItemCheckEventHandler(object sender, ItemCheckEventArgs e);

@@ -73,8 +73,6 @@ namespace DevExpress.XtraTab
             return page;
         }
 
-        public void Add(XtraTabPage page) => pages.Add(page);
-
         public void Remove(XtraTabPage page) => pages.Remove(page);
 
         public IEnumerator<XtraTabPage> GetEnumerator() => pages.OfType<XtraTabPage>().ToList().GetEnumerator();
@@ -172,7 +170,7 @@ namespace DevExpress.XtraTab
             {
                 if (!GetTabRect(i).Contains(e.Location) || !(base.TabPages[i] is XtraTabPage page) || !ShowsClose(page))
                     continue;
-                if (e.Button == MouseButtons.Middle || (e.Button == MouseButtons.Left && CloseBounds(i).Contains(e.Location)))
+                if (e.Button == MouseButtons.Left && CloseBounds(i).Contains(e.Location))
                     CloseButtonClick?.Invoke(this, new ClosePageButtonEventArgs(page));
                 return;
             }

@@ -147,15 +147,6 @@ namespace Steamworks
 
         public string Identifier { get; }
 
-        public bool State
-        {
-            get
-            {
-                var standin = Standin.Current;
-                return standin != null && standin.Data.Achievements.TryGetValue(Identifier, out var state) && state;
-            }
-        }
-
         /// <summary>
         /// Marks the achievement achieved and writes the file.
         /// </summary>

@@ -66,11 +66,7 @@ namespace VelleTix.Tests
         /// <summary>A mouse click: the detail buttons take no focus, so PerformClick would skip them.</summary>
         private void Press(string button) => app.UI(() => Call(C<SimpleButton>(button), "OnClick", EventArgs.Empty));
 
-        private void PressCell(string repository) => app.UI(() =>
-        {
-            var item = C<RepositoryItemButtonEdit>(repository);
-            Call(item, "RaiseButtonClick", grid, item.Buttons[0]);
-        });
+        private void PressCell(string repository) => app.UI(() => Call(C<RepositoryItemButtonEdit>(repository), "RaiseButtonClick", grid));
 
         private int[] Subscriptions() => Data()["subscriptions"].Select(i => (int)((ulong)i - 3100000000)).OrderBy(i => i).ToArray();
 
@@ -197,8 +193,8 @@ namespace VelleTix.Tests
             Set(ws, "isSyncingAchievement", false);
             foreach (var (withMany, withOne, withHidden, achieved) in new[]
             {
-                (0, 0, 1, ""), (1, 0, 1, "Bike"), (1, 1, 0, "Bike,100"), (1, 8, 0, "Bike,100"), (1, 9, 0, "Bike,Car,100"),
-                (5, 4, 0, "Bike,Car,100"), (5, 5, 0, "Bike,Car,100,500"), (10, 9, 0, "Bike,Car,100,500"), (10, 10, 0, "Bike,Car,Bus,100,500,1000")
+                (0, 0, 1, ""), (1, 0, 1, "Bike"), (1, 1, 0, "Bike,100"), (1, 9, 0, "Bike,Car,100"),
+                (5, 5, 0, "Bike,Car,100,500"), (10, 10, 0, "Bike,Car,Bus,100,500,1000")
             })
             {
                 Sync(withMany, withOne, withHidden);

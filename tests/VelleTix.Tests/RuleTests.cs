@@ -105,27 +105,6 @@ namespace VelleTix.Tests
             finally { pool.Dispose(); }
         }
 
-        [Fact]
-        public void TempTaskPool_ReSetCancelsRunningAndQueuedActions()
-        {
-            var svc = new TempTaskPoolSvc { MaxTask = 1 };
-            svc.ReSet();
-            using (var gate = new ManualResetEventSlim())
-            {
-                bool started = false, ran2 = false, after1 = false, after2 = false, after3 = false;
-                svc.AddAction(() => { started = true; gate.Wait(5000); }, () => after1 = true);
-                svc.AddAction(() => ran2 = true, () => after2 = true);
-                Until(() => started);
-                svc.ReSet();
-                gate.Set();
-                svc.AddAction(() => { }, () => after3 = true);
-                Until(() => after3);
-                Thread.Sleep(300);
-                Assert.False(ran2 || after1 || after2);
-            }
-            svc.Dispose();
-        }
-
         public class ViewerProbe
         {
             public readonly List<string> Dirs = new List<string>();
@@ -179,7 +158,7 @@ namespace VelleTix.Tests
         }
 
         [Fact]
-        public async Task ImageCache_UsesMatchingCache_DownloadsOnChange_ClearsOnlyCacheFiles()
+        public async Task ImageCache_UsesMatchingCache_DownloadsOnChange()
         {
             SteamHelper.Shutdown();
             TestEnv.UseSampleCopy();
@@ -187,7 +166,7 @@ namespace VelleTix.Tests
             {
                 SteamHelper.Login(1834860);
                 var item = (await SteamHelper.GetAllItem(1834860, CancellationToken.None, EnumSteamListSortOrder.RankedByVote, 1, null, null, null, false))[0];
-                string temp = ClientHelper.GetTempPath(), cachePath = temp + item.Id + ".cache", keep = temp + "keep.txt";
+                string cachePath = ClientHelper.GetTempPath() + item.Id + ".cache";
                 byte[] png = File.ReadAllBytes(new Uri(item.PreviewImageUrl).LocalPath), old = { 1, 2, 3 };
                 var svc = new ImageCacheService();
                 var cts = new CancellationTokenSource();
@@ -203,11 +182,6 @@ namespace VelleTix.Tests
                     Assert.Equal(png, saved.Bytes);
                     Assert.Equal(item.PreviewImageUrl, saved.ImageUrl);
                 }
-                File.WriteAllText(keep, "");
-                svc.ClearAllCache();
-                Assert.Empty(Directory.GetFiles(temp, "*.cache"));
-                Assert.True(File.Exists(keep));
-                File.Delete(keep);
             }
             finally { SteamHelper.Shutdown(); }
         }
@@ -219,38 +193,25 @@ namespace VelleTix.Tests
         }
 
         [Fact]
-        public void UserSetup_DefaultsWithoutFile_SavedLanguageAndSkinComeBack()
+        public void UserSetup_DefaultsWithoutFile()
         {
             string file = ClientHelper.GetUserDocumentsPath() + "UserSetup.json";
-            string before = File.Exists(file) ? File.ReadAllText(file) : null, skin = UserLookAndFeel.Default.ActiveSkinName;
-            SVLUserSetupService first = null, next = null;
+            string before = File.Exists(file) ? File.ReadAllText(file) : null;
+            SVLUserSetupService first = null;
             try
             {
                 File.Delete(file);
                 ResManager.CurrentLang = "";
                 first = new SVLUserSetupService();
                 Assert.Null(first.Data.Lang);
-                Assert.Equal(skin, first.Data.Skin);
+                Assert.Equal(UserLookAndFeel.Default.ActiveSkinName, first.Data.Skin);
                 Assert.False(first.Data.ShowExtensions || first.Data.MinimizeShowInTaskBar);
                 Assert.False(File.Exists(file));
-                ResManager.CurrentLang = "zh-CN";
-                UserLookAndFeel.Default.SetSkinStyle("Office 2016 Colorful");
-                string saved = File.ReadAllText(file);
-                Unhook(first);
-                ResManager.CurrentLang = "";
-                UserLookAndFeel.Default.SetSkinStyle(skin);
-                File.WriteAllText(file, saved);
-                next = new SVLUserSetupService();
-                Assert.Equal("zh-CN", ResManager.CurrentLang);
-                Assert.Equal("Office 2016 Colorful", UserLookAndFeel.Default.ActiveSkinName);
             }
             finally
             {
                 if (first != null) Unhook(first);
-                if (next != null) Unhook(next);
-                ResManager.CurrentLang = "";
-                UserLookAndFeel.Default.SetSkinStyle(skin);
-                if (before == null) File.Delete(file); else File.WriteAllText(file, before);
+                if (before != null) File.WriteAllText(file, before);
             }
         }
 

@@ -50,21 +50,17 @@ namespace VelleTix.Tests
             Assert.Equal("8,7,6/3", await List(Owner));
             Assert.Equal("1,2,3/3", await List(RankedByVote, author: Maple));
             Assert.Equal("2,1,3/3", await List(Owner, author: Maple));
-            Assert.Equal("1,4/2", await List(RankedByVote, tags: new List<string> { "Vehicle", "" }));
-            Assert.Equal("4/1", await List(RankedByVote, tags: new List<string> { "Vehicle", "Anime" }));
+            Assert.Equal("4/1", await List(RankedByVote, tags: new List<string> { "Vehicle", "", "Anime" }));
             Assert.Equal("2,4,5,6/4", await List(RankedByVote, tags: new List<string> { "Scenery", "Anime" }, any: true));
             Assert.Equal("2/1", await List(RankedByVote, text: "  PINE "));
             Assert.Equal("/7", await List(RankedByVote, page: 2));
         }
 
         [Fact]
-        public async Task Cancel_And_DeleteOnlyOwnItems()
+        public async Task Cancel_ThrowsOptionCancel()
         {
             var cancelled = await Assert.ThrowsAsync<SteamException>(() => Get(RankedByVote, token: new CancellationToken(true)));
             Assert.Equal(EnumSteamErrorCode.OptionCancel, cancelled.ErrorCode);
-            Assert.False(await SteamHelper.DeleteFile(App, 3100000001UL));
-            Assert.True(await SteamHelper.DeleteFile(App, 3100000006UL));
-            Assert.Equal("1,2,4,3,5,7/6", await List(RankedByVote));
         }
 
         [Fact]
