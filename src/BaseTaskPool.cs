@@ -30,7 +30,10 @@ namespace VelleTix
 
         public Func<Task> AddTask(Func<Task> task)
         {
-            tasks.AddLast(task);
+            lock (tasks)
+            {
+                tasks.AddLast(task);
+            }
             return task;
         }
 

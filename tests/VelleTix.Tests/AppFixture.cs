@@ -18,6 +18,7 @@ namespace VelleTix.Tests
         public readonly MainForm Main;
         public readonly string Home = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
         private readonly Thread thread;
+        private IAsyncResult posted;
 
         public AppFixture()
         {
@@ -44,7 +45,7 @@ namespace VelleTix.Tests
         public void UI(Action a) => UI(() => { a(); return 0; });
 
         /// <summary>Starts an action on the UI thread without waiting (for actions that open a modal dialog).</summary>
-        public void Post(Action a) => Main.BeginInvoke(a);
+        public void Post(Action a) => posted = Main.BeginInvoke(a);
 
         public void Click(object owner, string item) => UI(() => Get<BarItem>(owner, item).PerformClick());
 
@@ -86,15 +87,14 @@ namespace VelleTix.Tests
         public TForm FindForm<TForm>(Func<Form, bool> match = null) where TForm : class
             => WaitFor(() => UI(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f is TForm && (match == null || match(f))) as TForm));
 
-        /// <summary>Answers the open message box, waits (unless the answer ends the program) until the code that showed it has gone on, and returns its text.</summary>
+        /// <summary>Answers the open message box, waits (unless the answer ends the program) until the posted action that showed it has ended, and returns its text.</summary>
         public string Answer(DialogResult result, bool exits = false)
         {
             Form box = FindForm<Form>(f => f.GetType().Name == "MessageBoxForm");
             string text = UI(() => Get<string>(box, "msgbox_text"));
             UI(() => box.DialogResult = result);
             if (exits) return text;
-            WaitFor(() => UI(() => !Application.OpenForms.Cast<Form>().Contains(box)));
-            UI(() => { });
+            if (!posted.AsyncWaitHandle.WaitOne(30000)) throw new TimeoutException("The answered action did not end");
             return text;
         }
 
