@@ -110,13 +110,18 @@ namespace VelleTix
                         break;
                     }
                 }
+                if (action.IsFaulted) action.Exception.Log();
             }
             catch (Exception ex)
             {
                 ex.Log();
             }
-            // Runs after a caught exception too, so a failed job still frees its slot.
-            executing--;
+            // Runs after a caught exception too, so a failed job still frees its slot. The lock
+            // keeps it from racing the loop's increment.
+            lock (tasks)
+            {
+                executing--;
+            }
 
         }
 

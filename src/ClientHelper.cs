@@ -115,9 +115,9 @@ namespace VelleTix
             {
                 foreach (string item in list1)
                 {
-                    // This checks membership only, so ["a","a","b"] and ["a","b","b"] compare as
-                    // equal, because both have the same count and each item is found.
-                    if (!list2.Contains(item))
+                    // Each item must occur as often in both, so ["a","a","b"] and ["a","b","b"]
+                    // differ.
+                    if (list1.Count(f => f == item) != list2.Count(f => f == item))
                         return false;
                 }
 
@@ -136,7 +136,7 @@ namespace VelleTix
                 return null;
 
             //使用正则表达式只获取字符 230318
-            Regex r = new Regex(@"[\w|\d|-]");
+            Regex r = new Regex(@"[\w\d-]");
             MatchCollection nucleotides = r.Matches(str);
             string hlstr = "";
             foreach (object c in nucleotides)
@@ -187,7 +187,10 @@ namespace VelleTix
                     System.Diagnostics.Process.Start(fullname);
                 }
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                LoggerHelper.Log(ex);
+            }
             
         }
 

@@ -26,6 +26,10 @@ namespace VelleTix
         /// <param name="theme"></param>
         public static void StyleChanged(UserLookAndFeel theme)
         {
+            // The cached skin is refreshed before the handlers run, so a handler reading
+            // CurrentSkin gets the new skin.
+            _currentSkin = CommonSkins.GetSkin(UserLookAndFeel.Default.ActiveLookAndFeel);
+
             // Entries are removed from this dictionary when a control is disposed; a handler that
             // disposes a control during this loop would change the collection while it is being
             // enumerated.
@@ -34,10 +38,6 @@ namespace VelleTix
                 if (kv.Key == null || kv.Key.IsDisposed) continue;
                 kv.Value(theme);
             }
-                 
-            // The cached skin is refreshed only after the handlers have run, so a handler reading
-            // CurrentSkin still gets the previous skin.
-            _currentSkin = CommonSkins.GetSkin(UserLookAndFeel.Default.ActiveLookAndFeel);  
 
         }
 

@@ -39,16 +39,18 @@ namespace VelleTix
             var cache = SerializeHelper.GetData<ImageCacheData>(cachePath);
             if (cache != null)
             {
-                // The cached bytes are used only when the stored URL matches and the stored time
-                // is not later than the item's update time.
-                if (cache.TimeUtc <= item.Updated &&
+                // The cached bytes are used only when the stored URL and the stored time match
+                // the item's, so an item updated since then is downloaded again.
+                if (cache.TimeUtc == item.Updated &&
                     cache.ImageUrl == item.PreviewImageUrl)
                 {
                     return cache.Bytes;
                 }
             }
             cts.Token.ThrowIfCancellationRequested();
-            var wc = new WebClient();
+            using var wc = new WebClient();
+            // Cancelling the token also stops the download itself.
+            using var cancelDownload = cts.Token.Register(wc.CancelAsync);
             var task = wc.DownloadDataTaskAsync(item.PreviewImageUrl);
             // Polls every 100 ms so a cancelled token ends the wait. If the download faults,
             // task.Result below rethrows the error wrapped in an AggregateException.

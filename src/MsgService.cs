@@ -34,11 +34,14 @@ namespace VelleTix
         public static void ShowError(string message, Exception ex)
         {
             ErrorForm ef = new ErrorForm();
+            // The exception's details are shown under the given message.
+            ef.SetException(ex);
             ef.SetDescription(message);
             // Closes any open waiting overlay before the modal dialog shows, so the error is not
             // left behind it.
             Waiter.Close();
             ef.ShowDialog();
+            ef.Dispose();
         }
 
         public static void ShowWarning(string message)
@@ -57,6 +60,7 @@ namespace VelleTix
             ef.SetException(ex);
             Waiter.Close();
             ef.ShowDialog();
+            ef.Dispose();
         }
 
         /// <summary>

@@ -18,9 +18,10 @@ namespace VelleTix
     {
         public void SetHistory(uint id, SearchHistoryData data)
         {
-            if (!dicData.ContainsKey(id))
+            // An id without entries, or one stepped back past its oldest entry, starts again here.
+            if (!dicData.ContainsKey(id) || dicData[id] == null)
             {
-                dicData.Add(id, data);
+                dicData[id] = data;
             }
             else
             {

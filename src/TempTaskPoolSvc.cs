@@ -66,6 +66,8 @@ namespace VelleTix
                 }
 
                 cts.Token.ThrowIfCancellationRequested();
+                // Rethrows the action's own exception, so a failed action gets no follow-up.
+                await task;
 
                 // The follow-up runs only when the action finished within the time limit; any
                 // exception is logged and not rethrown.

@@ -48,18 +48,21 @@ namespace VelleTix
         }
         private async void DeleteMod()
         {
-            if (DialogResult.Yes == XtraMessageBox.Show($"{ResManager.GetRes("Confirm Delete")} [ {CurrentRow.Title} ] ?",
+            // The row is kept here, so selecting another row while the delete runs still removes
+            // only this one.
+            var row = CurrentRow;
+            if (DialogResult.Yes == XtraMessageBox.Show($"{ResManager.GetRes("Confirm Delete")} [ {row.Title} ] ?",
                 ResManager.GetRes("Confirm Delete?"), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2))
             {
                 try
                 {
-                    var result = await SteamHelper.DeleteFile(1834860, CurrentRow.Id);
+                    var result = await SteamHelper.DeleteFile(1834860, row.Id);
                     if (result)
                     {
                         MsgService.ShowDelSuccess();
                         // The row is removed locally only after Steam confirms the delete; a false
                         // result changes nothing and shows no message.
-                        bsData.Remove(CurrentRow);
+                        bsData.Remove(row);
                         bsData.ResetBindings(false);
                     }
                 }
@@ -182,6 +185,8 @@ namespace VelleTix
                     {
                         await Task.Delay(10);
                     }
+                    // A call that faults throws here, and one that returns false changes nothing.
+                    if (!task.Result) return;
 
                     // isSubscribed holds the state after the toggle, so only a new subscription
                     // starts a download; unsubscribing only refreshes the buttons.
@@ -255,7 +260,7 @@ namespace VelleTix
             }
             catch (OperationCanceledException)
             {
-                GetPageFail();
+                this.Invoke(new Action(GetPageFail));
             }
             catch (Exception ex)
             {
@@ -266,7 +271,7 @@ namespace VelleTix
                 {
                     if (stex.ErrorCode == EnumSteamErrorCode.OptionCancel)
                     {
-                        GetPageFail();
+                        this.Invoke(new Action(GetPageFail));
                     }
                     else this.Invoke(new Action(() =>
                     {
@@ -277,7 +282,7 @@ namespace VelleTix
                 {
                     if (isex.ErrorCode == EnumSteamErrorCode.OptionCancel)
                     {
-                        GetPageFail();
+                        this.Invoke(new Action(GetPageFail));
                     }
                     else this.Invoke(new Action(() =>
                     {
@@ -381,17 +386,18 @@ namespace VelleTix
             // Any avatar load for the previously selected row is cancelled first so its image
             // cannot replace this one. Each load is given 3 seconds.
             if (ctsUserImage != null) ctsUserImage.Cancel();
-            ctsUserImage = new CancellationTokenSource();
-            ctsUserImage.CancelAfter(3000);
+            // Each call checks its own source; when it resumes the field may hold a newer call's.
+            var cts = ctsUserImage = new CancellationTokenSource();
+            cts.CancelAfter(3000);
             try
             {
                 var task = this.CurrentRow.Owner.GetMediumAvatarAsync();
                 while (!task.IsCompleted)
                 {
-                    ctsUserImage.Token.ThrowIfCancellationRequested();
+                    cts.Token.ThrowIfCancellationRequested();
                     await Task.Delay(100);
                 }
-                ctsUserImage.Token.ThrowIfCancellationRequested();
+                cts.Token.ThrowIfCancellationRequested();
                 // If the avatar task returned no image, .Value throws here and the error is only
                 // logged.
                 var bmp = SteamImageHelper.ConvertSteamImg(task.Result.Value);
@@ -411,22 +417,23 @@ namespace VelleTix
         /// </summary>
         private async void RefreshDetailButton()
         {
-            // Unlike TrySelectAvatar, the previous vote lookup is not cancelled here; each call
-            // only gets its own timeout.
-            ctsDetail = new CancellationTokenSource();
-            ctsDetail.CancelAfter(ConfigHelper.GetImageTimeout);
+            // As in TrySelectAvatar, the previous vote lookup is cancelled, and each call checks its
+            // own source with its own timeout.
+            ctsDetail?.Cancel();
+            var cts = ctsDetail = new CancellationTokenSource();
+            cts.CancelAfter(ConfigHelper.GetImageTimeout);
             try
             {
                 var task = CurrentRow.GetUserVote();
                 while (!task.IsCompleted)
                 {
-                    ctsDetail.Token.ThrowIfCancellationRequested();
+                    cts.Token.ThrowIfCancellationRequested();
                     await Task.Delay(100);
                 }
-                ctsDetail.Token.ThrowIfCancellationRequested();
+                cts.Token.ThrowIfCancellationRequested();
                 if (task.Result != null)
                 {
-                    ctsDetail.Token.ThrowIfCancellationRequested();
+                    cts.Token.ThrowIfCancellationRequested();
                     this.Invoke(new Action<UserItemVote>(EndGetUserVote), new object[] { task.Result });
                 }
             }
@@ -456,8 +463,8 @@ namespace VelleTix
                 return;
             }
             var result = await CurrentRow.Vote(isUp);
-            // The stored vote status is set whatever Vote returns, so the UI shows the new vote
-            // even if the request failed.
+            // Only a recorded vote changes the stored status and the UI.
+            if (!result) return;
             CurrentRow.ItemVoteStatus = isUp ? EnumUserItemVote.VotedUp : EnumUserItemVote.VotedDown;
             SyncUIByVoteStatus();
         }

@@ -147,9 +147,10 @@ namespace VelleTix
                     {
 
                     }
-                    // The timer stops only when an overlay was actually closed.
-                    timer.Stop();
                 }
+                // The timer stops even when the overlay was already closed some other way, so it
+                // cannot close the next one.
+                timer.Stop();
             }
             catch (Exception)
             {

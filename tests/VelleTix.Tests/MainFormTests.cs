@@ -47,17 +47,29 @@ namespace VelleTix.Tests
             Thread.Sleep(400);
             Assert.False(after);
             Assert.NotSame(before, Get<object>(pool, "TaskPool"));
+
+            bool ran = false;
+            pool.AddAction(() => { ran = true; throw new InvalidOperationException(); }, () => after = true);
+            Thread.Sleep(400);
+            Assert.True(ran);
+            Assert.False(after);
         }
 
         [Fact]
         public void J3_SkinMenuChangesSavesAndRestoresTheSkin()
         {
+            string seen = null;
+            DevStyleService.AddStyleEvent(main, _ => seen = DevStyleService.CurrentSkin.Name);
             foreach (var (item, skin) in new[] { ("barSkinWhite", "Office 2013"), ("barSkinDefalut", "Office 2016 Black"), ("barSkinBlue", "Office 2016 Colorful") })
             {
                 app.Click(main, item);
                 Assert.Equal(skin, UserLookAndFeel.Default.ActiveSkinName);
                 Assert.Equal(skin, app.Saved.Skin);
+                // A theme handler reads the skin that is now active.
+                app.UI(() => DevStyleService.StyleChanged(UserLookAndFeel.Default));
+                Assert.Equal(skin, seen);
             }
+            DevStyleService.RemoveStyleEvent(main);
             // The next start: Program.Main sets the dark skin, then the settings service restores the saved one.
             typeof(UserLookAndFeel).GetProperty("ActiveSkinName").SetValue(UserLookAndFeel.Default, "Office 2016 Black");
             app.Restart();

@@ -67,6 +67,9 @@ namespace VelleTix.Tests
             Assert.True(svc.Rollback(1));
             Assert.False(svc.Rollback(1));
             Assert.False(svc.Rollback(9));
+            var c = new SearchHistoryData(3, "dog");
+            svc.SetHistory(1, c);
+            Assert.Same(c, svc.GetCurrent(1));
         }
 
         [Fact]
